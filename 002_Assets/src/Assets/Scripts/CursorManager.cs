@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class CursorManager : MonoBehaviour
+{
+    public void SetCursorScale(float newScale)
+    {
+        
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class BackgroundParallax : MonoBehaviour
+{
+    public GameObject mainCamera;
+    public float parallaxEffect;
+}
