@@ -4,6 +4,6 @@ public class CursorManager : MonoBehaviour
 {
     public void SetCursorScale(float newScale)
     {
-        
+        transform.localScale = new Vector3(newScale, newScale, newScale);
     }
 }

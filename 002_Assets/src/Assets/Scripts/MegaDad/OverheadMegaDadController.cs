@@ -14,6 +14,17 @@ namespace MegaDad
             Drowning,
         }
 
+        private State m_State = State.WaitingForInput;
+
+        private void OnTriggerEnter2D(Collider2D other)
+        {
+            if (other.gameObject.tag == "Water" && m_State != State.Drowning)
+            {
+                m_State = State.Drowning;
+                StartCoroutine(HandleDrowningRoutine());
+            }
+        }
+
         IEnumerator HandleDrowningRoutine()
         {
             
