@@ -90,7 +90,7 @@ public class Arena
         return button.Set("image", button.gameObject.AddComponent<Image>().Set("sprite", new Sprite()));
     }
 
-    // The physics engine's part: other touches receiver, the contact normal pointing from other to receiver
+    // The physics engine's part: the contact normal points from other to receiver
     public static void Collide(GameObject receiver, GameObject other)
     {
         Vector2 normal = receiver.transform.position - other.transform.position;

@@ -158,6 +158,7 @@ public class ArenaTests : Arena
     public void WaterDrownsMegaDadWithOneSplashAtHisPosition()
     {
         Trigger(megaDad, player1);
+        Assert.DoesNotContain(Scene.objects, o => o.name == "Splash(Clone)");
         Trigger(megaDad, water);
         Trigger(megaDad, water);
         Assert.Single(Scene.objects, o => o.name == "Splash(Clone)");

@@ -107,7 +107,7 @@ public class GameObject : Object
     public T GetComponentInChildren<T>() where T : Component => GetComponent<T>()
         ?? Scene.Components<T>().FirstOrDefault(c => c.transform.parent == transform);
 
-    // Calls the named method on every script of this object, as the physics engine does for collisions and triggers
+    // Calls the named method on each script, as the physics engine does for collisions
     public void SendMessage(string methodName, object value) => components.OfType<MonoBehaviour>().ToList().ForEach(s => s.Call(methodName, value));
 
     internal GameObject Clone()
