@@ -3,7 +3,7 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The arena as Unity's scene file lays it out, loaded; the example plays it and the tests use it too
+// The arena as Unity's scene file lays it out, loaded; the example and the tests use it
 public class Arena
 {
     public readonly GameObject player1, player2, testament, bumper, spike, megaDad, water;
@@ -38,7 +38,7 @@ public class Arena
         ui.AddComponent<GameTimerManager>();
         winSlider = ui.AddComponent<Slider>();
         ui.AddComponent<WinTimerManager>().Set("slider", winSlider).Set("maxTimerTime", 60f);
-        audio = ui.AddComponent<AudioManager>().Set("sounds", new[] { new Sound { name = "Swing", volume = .8f, pitch = 1.2f } });
+        audio = ui.AddComponent<AudioManager>().Set("sounds", new[] { new Sound { name = "Swing", clip = new AudioClip(), volume = .8f, pitch = 1.2f } });
         gameState = ui.AddComponent<GameStateManager>();
 
         // The slot bar: a button a slot; the cursor shows what is stored

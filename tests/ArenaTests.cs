@@ -16,13 +16,13 @@ public class ArenaTests : Arena
     {
         var animator = player1.GetComponent<Animator>();
         Input.Press(KeyCode.W);
-        Input.Press(KeyCode.A);
+        Input.Press(KeyCode.D);
         Scene.Step();
-        Assert.Equal(-5 / MathF.Sqrt(2) * .85f, Velocity(player1).x, 4);
+        Assert.Equal(5 / MathF.Sqrt(2) * .85f, Velocity(player1).x, 4);
         Assert.True(animator.GetBool("isMoving"));
-        Assert.Equal(0, animator.GetFloat("moveX"));
+        Assert.Equal(1, animator.GetFloat("moveX"));
         Input.Release(KeyCode.W);
-        Input.Release(KeyCode.A);
+        Input.Release(KeyCode.D);
         Scene.Step();
         Assert.Equal(5 / MathF.Sqrt(2) * .85f * .85f, Velocity(player1).y, 4);
         Assert.False(animator.GetBool("isMoving"));
