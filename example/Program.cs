@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-// The host's part: loads the arena, then plays a short scripted match and prints what the scripts computed
+// The host's part: plays a short match on the arena and prints what the scripts computed
 var arena = new Arena();
 GameObject player1 = arena.player1, player2 = arena.player2, testament = arena.testament;
 

@@ -129,6 +129,7 @@ public class ArenaTests : Arena
         Assert.False(source.isPlaying);
         audio.Play("Swing");
         Assert.True(source.isPlaying);
+        Assert.Equal(.8f, source.volume);
         Assert.Equal(1.2f, source.pitch);
     }
 

@@ -28,7 +28,7 @@ namespace UnityEngine.Tilemaps
 
 namespace UnityEngine.Audio
 {
-    // The scripts import this namespace and call nothing of it
+    // Imported by the scripts, never called
     internal class AudioMixer { }
 }
 

@@ -69,7 +69,7 @@ public static class Input
     public static bool GetKey(KeyCode key) => held.Contains(key);
     public static bool GetKeyDown(KeyCode key) => pressed.Contains(key);
 
-    // The host's part: a key goes down or up before the next frame
+    // The host's part: key presses
     public static void Press(KeyCode key) { held.Add(key); pressed.Add(key); }
     public static void Release(KeyCode key) => held.Remove(key);
 }
