@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-// The host's part: plays a short match on the arena and prints what the scripts computed
+// The host's part: plays a short match and prints what the scripts computed
 var arena = new Arena();
 GameObject player1 = arena.player1, player2 = arena.player2, testament = arena.testament;
 
@@ -28,7 +28,7 @@ arena.gameState.UpdateState(GameStateManager.GameStates.GAMEOVER);
 Console.WriteLine($"Camera at {arena.camera.transform.position}, size {arena.camera.orthographicSize:F2}; clock {arena.clock.text}; win timer {arena.winSlider.value:F2}; {arena.gameState.currentGameState}");
 
 arena.slots.actionButtons[0].onClick.Invoke();
-Input.mousePosition = new Vector3(1200, 700, 10);
+Input.mousePosition = new Vector3(1200, 700, 0);
 arena.slots.DropObject();
 arena.cursor.SetCursorScale(1.5f);
 Console.WriteLine($"Slot 1 clicked and dropped: {Scene.objects[^1].name} at {Scene.objects[^1].transform.position}; cursor scale {arena.cursor.transform.localScale}");

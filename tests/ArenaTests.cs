@@ -139,11 +139,11 @@ public class ArenaTests : Arena
         slots.actionButtons[1].onClick.Invoke();
         Assert.Same(slots.objectsToStore[1], slots.GetStoredObject());
         Assert.Same(slots.actionButtons[1].image.sprite, slots.cursorImage.sprite);
-        Input.mousePosition = new Vector3(1500, 300, 10);
+        Input.mousePosition = new Vector3(1500, 300, 0);
         slots.DropObject();
         slots.DropObject();
         Assert.Single(Scene.objects, o => o.name == "Barrel(Clone)");
-        Assert.Equal(Camera.main.ScreenToWorldPoint(Input.mousePosition), Scene.objects[^1].transform.position);
+        Assert.Equal((Vector3)(Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition), Scene.objects[^1].transform.position);
         Assert.False(slots.IsObjectStored());
         Assert.False(slots.cursorImage.enabled);
     }

@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine, which is not here: the types and members that the scripts call,
+// A plain stand-in for Unity, which is not here: the members that the scripts call,
 // and the host's part (Scene). No collision detection, renderer or audio output.
 using System;
 using System.Collections;
@@ -27,6 +27,7 @@ public struct Vector2
     public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
     public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
     public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
+    public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
     public override string ToString() => $"({x:F2}, {y:F2})";
 }
 
@@ -107,7 +108,7 @@ public class GameObject : Object
     public T GetComponentInChildren<T>() where T : Component => GetComponent<T>()
         ?? Scene.Components<T>().FirstOrDefault(c => c.transform.parent == transform);
 
-    // Calls the named method on each script, as the physics engine does for collisions
+    // As the physics engine does for collisions
     public void SendMessage(string methodName, object value) => components.OfType<MonoBehaviour>().ToList().ForEach(s => s.Call(methodName, value));
 
     internal GameObject Clone()

@@ -36,7 +36,7 @@ public class SlotManager : MonoBehaviour
         if (storedObject != null)
         {
             GameObject copy = Instantiate(storedObject);
-            copy.transform.position = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            copy.transform.position = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
             DeselectStoredObject();
         }
     }
