@@ -108,7 +108,7 @@ public class GameObject : Object
     public T GetComponentInChildren<T>() where T : Component => GetComponent<T>()
         ?? Scene.Components<T>().FirstOrDefault(c => c.transform.parent == transform);
 
-    // As the physics engine does for collisions
+    // Calls the method on each script, as physics does
     public void SendMessage(string methodName, object value) => components.OfType<MonoBehaviour>().ToList().ForEach(s => s.Call(methodName, value));
 
     internal GameObject Clone()
