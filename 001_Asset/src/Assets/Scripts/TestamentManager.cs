@@ -11,7 +11,7 @@ public class TestamentManager : MonoBehaviour
     {
         if (col.gameObject.tag == "Player")
         {
-            Debug.Log(col.gameObject.name.ToString());
+            Debug.Log(col.gameObject.name);
             col.transform.Find("Elements").gameObject.SetActive(true);
             gameObject.SetActive(false);
             PlayerMovementController controller = col.gameObject.GetComponent<PlayerMovementController>();
